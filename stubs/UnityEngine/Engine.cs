@@ -75,7 +75,7 @@ namespace UnityEngine
 
         static void Each(string method)
         {
-            foreach (var b in Behaviours()) if (b.started && !b.destroyed) Send(b, method, null);
+            foreach (var b in Behaviours()) if (b.started) Send(b, method, null);
         }
 
         internal static bool Send(GameObject target, string method, object value)
