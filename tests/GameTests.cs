@@ -114,7 +114,7 @@ public class GameTests
         button.starsTaken = new List<GameObject>();
         button.bestTimeText = button.gameObject.AddComponent<Text>();
         Run("wait 0");
-        Assert.Equal("Best Time: 0:0", button.bestTimeText.text);
+        Assert.Equal("Best Time: 0:00", button.bestTimeText.text);
     }
 
     [Fact]
@@ -241,10 +241,10 @@ public class GameTests
         Assert.True(Time.timeScale == 1 && !Shown("pause") && Get("Bird") == null);
         Run("click Pause Replay", "wait 0");
         Assert.True(Application.loadedLevel == 4 && Get("Bird") != null);
-        Run("click Pause NextLevel");
-        Assert.Equal(5, Application.loadedLevel);
-        Run("click Pause MainPanel");
-        Assert.Equal(0, Application.loadedLevel);
+        Run("click Pause onclickpause", "click Pause NextLevel");
+        Assert.True(Application.loadedLevel == 5 && Time.timeScale == 1);
+        Run("click Pause onclickpause", "click Pause MainPanel");
+        Assert.True(Application.loadedLevel == 0 && Time.timeScale == 1);
     }
 
     [Fact]

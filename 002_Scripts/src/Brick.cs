@@ -13,7 +13,7 @@ public class Brick : MonoBehaviour {
         if (col.gameObject.tag == ("Bird"))
         {
             Bird.ScoreCounter += 10;
-            GetComponent<AudioSource>().Play();
+            AudioSource.PlayClipAtPoint(GetComponent<AudioSource>().clip, transform.position);
 
             Destroy(gameObject);
             return;

@@ -44,7 +44,7 @@ public class LevelsButtons : MonoBehaviour {
             starsTaken[i].GetComponentInChildren<Image>().sprite = filledStar;
 		}
 		// Time is stored in seconds, so 130 shows as 2:10.
-		bestTimeText.text = "Best Time: " + time / 60 + ":" + time % 60;
+		bestTimeText.text = "Best Time: " + time / 60 + ":" + (time % 60).ToString ("00");
 	
 	}
 }

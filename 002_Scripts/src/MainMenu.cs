@@ -261,6 +261,8 @@ public class MainMenu : MonoBehaviour
 			
 		} else {
 			Application.LoadLevel (8);
+			startapp.hidebannertop ();
+			AdsManager.HideBanner ();
 		} 
 	}
 	

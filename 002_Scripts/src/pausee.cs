@@ -46,11 +46,13 @@ public class pausee : MonoBehaviour
     }
     public void MainPanel()
     {
+        Time.timeScale = 1;
         Application.LoadLevel("Home");
         AdsManager.HideBanner();
     }
     public void NextLevel()
     {
+        Time.timeScale = 1;
         Application.LoadLevel(Application.loadedLevel+1);
         AdsManager.HideBanner();
     }

@@ -117,10 +117,22 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
+        public AudioClip clip;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
+
+        // Plays on a new object of its own, which outlives the caller.
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+        {
+            var source = new GameObject("One shot audio").AddComponent<AudioSource>();
+            source.transform.position = position;
+            source.clip = clip;
+            source.Play();
+        }
         public void Pause() { isPlaying = false; }
     }
+
+    public class AudioClip : Object { }
 
     public class TrailRenderer : Behaviour
     {
