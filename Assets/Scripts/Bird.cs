@@ -85,7 +85,7 @@ public class Bird : MonoBehaviour
 
 
 
-    // Called by the StaticSlingShot to inform the bird that it has been thrown
+    // Called by the SlingShot to inform the bird that it has been thrown
     public void OnThrow()
     {
 

@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Fills the stars and best time for the level named by this object's name; an unmatched name shows
-/// no stars and 0:0.
+/// no stars and 0:00.
 /// </summary>
 public class LevelsButtons : MonoBehaviour {
 
