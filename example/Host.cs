@@ -36,32 +36,32 @@ public static class Host
     /// <summary>Runs one command; returns what it prints.</summary>
     public static string Run(string line)
     {
-        var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        float N(int i) => float.Parse(w[i], CultureInfo.InvariantCulture);
+        var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        float N(int i) => float.Parse(words[i], CultureInfo.InvariantCulture);
         try
         {
-            switch (w.FirstOrDefault())
+            switch (words.FirstOrDefault())
             {
                 case null:
                     return "";
                 case "load":
-                    if (int.TryParse(w[1], out var index)) Application.LoadLevel(index);
-                    else Application.LoadLevel(w[1]);
+                    if (int.TryParse(words[1], out var index)) Application.LoadLevel(index);
+                    else Application.LoadLevel(words[1]);
                     break;
                 case "click":
-                    var target = GameObject.Find(w[1]);
-                    if (target == null) return "no object " + w[1] + "\n";
-                    target.SendMessage(w[2]);
+                    var target = GameObject.Find(words[1]);
+                    if (target == null) return "no object " + words[1] + "\n";
+                    target.SendMessage(words[2]);
                     break;
                 case "key":
-                    if (!Enum.TryParse<KeyCode>(w[1], out var key)) return "no key " + w[1] + "\n";
+                    if (!Enum.TryParse<KeyCode>(words[1], out var key)) return "no key " + words[1] + "\n";
                     Input.keysPressed.Add(key);
                     break;
                 case "mouse":
-                    if (w[1] != "down" && w[1] != "drag" && w[1] != "up") return "mouse down|drag|up X Y\n";
+                    if (words[1] != "down" && words[1] != "drag" && words[1] != "up") return "mouse down|drag|up X Y\n";
                     Input.mousePosition = new Vector3(N(2), N(3), 0);
-                    Input.mousePressed = w[1] == "down";
-                    Input.mouseHeld = w[1] != "up" && (Input.mouseHeld || Input.mousePressed);
+                    Input.mousePressed = words[1] == "down";
+                    Input.mouseHeld = words[1] != "up" && (Input.mouseHeld || Input.mousePressed);
                     break;
                 case "touch":
                     Input.touches = new[] { 1, 5 }.Select(i => new Touch { position = new Vector2(N(i), N(i + 1)), deltaPosition = new Vector2(N(i + 2), N(i + 3)) }).ToArray();
@@ -79,7 +79,7 @@ public static class Host
                     foreach (var o in Engine.Objects.Where(o => o.transform.parent == null)) Show(o, "", s);
                     return s.ToString();
                 default:
-                    return "unknown command " + w[0] + "\n";
+                    return "unknown command " + words[0] + "\n";
             }
         }
         catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
